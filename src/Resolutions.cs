@@ -18,7 +18,7 @@ namespace MachineManager.Models.Base
         /// height leaves it unchanged.
         /// </summary>
         private int _numPixels;
-        private short _is_popuplar;
+        private short _isPopular;
         private List<Models.Machines> _machines = new List<Models.Machines>();
 
         public int id
@@ -68,13 +68,13 @@ namespace MachineManager.Models.Base
 
         public short is_popuplar
         {
-            get { return _is_popuplar; }
+            get { return _isPopular; }
             set
             {
                 // The flag is a short compared numerically, so any different number raises a
                 // notification.
-                if (_is_popuplar == value) return;
-                _is_popuplar = value;
+                if (_isPopular == value) return;
+                _isPopular = value;
                 OnPropertyChanged(BI.is_popuplar);
             }
         }
